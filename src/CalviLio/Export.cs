@@ -334,13 +334,13 @@ namespace CalviLio
             }
             else if (len >= divider)
             {
-                if (len < divider * divider)
+                if (len < divider * 1024)
                 {
                     size = (len / divider).ToString(".00") + "MB";
                 }
                 else
                 {
-                    size = (len / (divider * divider)).ToString(".00") + "GB";
+                    size = (len / (divider * 1024)).ToString(".00") + "GB";
                 }
             }
             return size;
