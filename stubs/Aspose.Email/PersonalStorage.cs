@@ -91,6 +91,7 @@ namespace Aspose.Email.Outlook.Pst
         public IList<FolderInfo> GetSubFolders()
         {
             return Below()
+                .Select(Relative)
                 .Where(rest => rest.Contains('/'))
                 .Select(rest => rest.Substring(0, rest.IndexOf('/')))
                 .Distinct()
@@ -108,9 +109,8 @@ namespace Aspose.Email.Outlook.Pst
         public MessageInfoCollection GetContents()
         {
             MessageInfoCollection contents = new MessageInfoCollection();
-            contents.AddRange(pst.Entries
-                .Where(entry => entry.FullName.StartsWith(path, StringComparison.Ordinal))
-                .Where(entry => IsMessage(entry.FullName.Substring(path.Length)))
+            contents.AddRange(Below()
+                .Where(entry => IsMessage(Relative(entry)))
                 .OrderBy(entry => entry.FullName, StringComparer.Ordinal)
                 .Select(entry => new MessageInfo(entry)));
             return contents;
@@ -121,13 +121,16 @@ namespace Aspose.Email.Outlook.Pst
             return !rest.Contains('/') && rest.EndsWith(".eml", StringComparison.OrdinalIgnoreCase);
         }
 
-        // The entry names under this folder, relative to it.
-        private IEnumerable<string> Below()
+        // The archive's entries under this folder.
+        private IEnumerable<ZipArchiveEntry> Below()
         {
-            return pst.Entries
-                .Select(entry => entry.FullName)
-                .Where(name => name.StartsWith(path, StringComparison.Ordinal))
-                .Select(name => name.Substring(path.Length));
+            return pst.Entries.Where(entry => entry.FullName.StartsWith(path, StringComparison.Ordinal));
+        }
+
+        // An entry's name relative to this folder.
+        private string Relative(ZipArchiveEntry entry)
+        {
+            return entry.FullName.Substring(path.Length);
         }
     }
 
