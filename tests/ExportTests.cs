@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -8,10 +9,15 @@ namespace CalviLio.Tests
     {
         private const string Top = "Top of Personal Folders";
 
-        private static string ExportTo(string option)
+        private static string ExportTo(string option, string blocked = null)
         {
             string folder = Ui.NewFolder();
             string pst = Ui.MakePst(folder);
+            if (blocked != null)
+            {
+                // A directory where the folder's .mbox file goes: the file cannot be written.
+                Directory.CreateDirectory(Path.Combine(folder, "out", "MailBox", Top, blocked));
+            }
             keyvar.option = option;
             keyvar.outputPath = Path.Combine(folder, "out");
             keyvar.report = "";
@@ -37,7 +43,7 @@ namespace CalviLio.Tests
                 "\t,Deleted Items,2",
                 "\\" + Top + "\\Inbox,\t,20",
                 "\t,Archive,1",
-                "Total Converted Mails,\t,28",
+                "Total Converted Mails,\t,23",
             }, keyvar.data);
         }
 
@@ -53,6 +59,36 @@ namespace CalviLio.Tests
                 .Select(file => file.Substring(mailbox.Length + Top.Length + 2))
                 .OrderBy(file => file).ToArray();
             Assert.Equal(expected.Split('|'), written);
+        }
+
+        [Theory]
+        [InlineData("SaveAll", "Inbox/Inbox.mbox")]
+        [InlineData("SaveEx", "Inbox/Inbox.mbox")]
+        [InlineData("Deleted", "Deleted Items/Deleted Items.mbox")]
+        public void AFolderThatCannotBeWrittenIsReportedAsFailed(string option, string blocked)
+        {
+            ExportTo(option, blocked);
+
+            string file = Path.GetFileName(blocked);
+            Assert.Contains(keyvar.data, row => row.StartsWith("Failed,") && row.Contains(file));
+            Assert.Contains(keyvar.report.Split('\n'), line => line.StartsWith("Failed ") && line.Contains(file));
+        }
+
+        [Fact]
+        public void AFailedExportReleasesTheStoreAndTheNextExportStartsAtTheTop()
+        {
+            string folder = Ui.NewFolder();
+            string pst = Ui.MakePst(folder);
+            keyvar.option = "SaveAll";
+            keyvar.outputPath = Path.Combine(folder, "out");
+            // A file where the top folder's directory goes.
+            Directory.CreateDirectory(Path.Combine(folder, "out", "MailBox"));
+            File.WriteAllText(Path.Combine(folder, "out", "MailBox", Top), "");
+
+            Assert.ThrowsAny<Exception>(() => Export.export_all(pst));
+            File.Open(pst, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            string mailbox = ExportTo("SaveAll");
+            Assert.Equal(new[] { Path.Combine(mailbox, Top) }, Directory.GetDirectories(mailbox));
         }
 
         [Fact]

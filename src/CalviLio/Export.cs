@@ -15,38 +15,41 @@ namespace CalviLio
         public static void export_all(string filepath)
         {
             opst = PersonalStorage.FromFile(filepath);
-            IList<String> folderdata = new List<String>();
-            keyvar.msg = "";
-            keyvar.total_mails = 0;
-            keyvar.total_done = 0;
-            keyvar.done = false;
-            keyvar.no_mails = 0;
-            keyvar.mails_done = 0;
-            keyvar.mail_folder = 0;
+            try
+            {
+                IList<String> folderdata = new List<String>();
+                keyvar.msg = "";
+                keyvar.total_mails = 0;
+                keyvar.total_done = 0;
+                keyvar.done = false;
+                keyvar.no_mails = 0;
+                keyvar.mails_done = 0;
+                keyvar.mail_folder = 0;
 
-            // The report header records the user-chosen directory before "\\MailBox" is appended
-            // to it.
-            keyvar.report = keyvar.report + keyvar.outputPath + Environment.NewLine;
-            keyvar.outputPath += "\\MailBox";
-            Directory.CreateDirectory(keyvar.outputPath);
-            // Counting runs before any export so total_left can start at the full total and count
-            // down as messages are written. The done flag is set only after the count is complete.
-            getmailcount(opst.RootFolder);
-            keyvar.total_left = keyvar.total_mails;
-            keyvar.done = true;
-            string data = string.Format("{0},{1}", "Path: ", keyvar.outputPath);
-            keyvar.data.Add(data);
-            export_mail(opst.RootFolder, opst, "Mails", folderdata);
-            // Resets the static flag so the next export again treats its root as the top-level
-            // folder. Without this, a second export would put the root mbox in a subdirectory.
-            first = true;
-            // This reports the precounted total, not total_done, so it can differ from the number
-            // actually written, for example when the per-folder cap applies.
-            string total_convertedmail = string.Format("{0},{1},{2}", "Total Converted Mails", "\t", keyvar.total_mails);
-            keyvar.data.Add(total_convertedmail);
-
-
-            opst.Dispose();
+                // The report header records the user-chosen directory before "\\MailBox" is appended
+                // to it.
+                keyvar.report = keyvar.report + keyvar.outputPath + Environment.NewLine;
+                keyvar.outputPath += "\\MailBox";
+                Directory.CreateDirectory(keyvar.outputPath);
+                // Counting runs before any export so total_left can start at the full total and count
+                // down as messages are written. The done flag is set only after the count is complete.
+                getmailcount(opst.RootFolder);
+                keyvar.total_left = keyvar.total_mails;
+                keyvar.done = true;
+                string data = string.Format("{0},{1}", "Path: ", keyvar.outputPath);
+                keyvar.data.Add(data);
+                export_mail(opst.RootFolder, opst, "Mails", folderdata);
+                string total_convertedmail = string.Format("{0},{1},{2}", "Total Converted Mails", "\t", keyvar.total_done);
+                keyvar.data.Add(total_convertedmail);
+            }
+            finally
+            {
+                // Resets the static flag so the next export again treats its root as the top-level
+                // folder, also after a failed one. Without this, a second export would put the root
+                // mbox in a subdirectory.
+                first = true;
+                opst.Dispose();
+            }
         }
         /// <summary>
         /// Adds up ContentCount for each direct subfolder, then recurses into Normal and Search
@@ -131,7 +134,11 @@ namespace CalviLio
                         stream.Flush();
                     }
                 }
-                catch (Exception e) { }
+                catch (Exception e)
+                {
+                    keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
+                    keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                }
 
             }
             else if (keyvar.option == "SaveEx")
@@ -169,7 +176,11 @@ namespace CalviLio
                             stream.Flush();
                         }
                     }
-                    catch (Exception e) { }
+                    catch (Exception e)
+                    {
+                        keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
+                        keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                    }
                 }
 
             }
@@ -208,7 +219,11 @@ namespace CalviLio
                             stream.Flush();
                         }
                     }
-                    catch (Exception e) { }
+                    catch (Exception e)
+                    {
+                        keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
+                        keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                    }
                 }
 
             }
