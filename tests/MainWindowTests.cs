@@ -60,6 +60,32 @@ namespace CalviLio.Tests
         }
 
         [Fact]
+        public void ConvertOfAFileThatIsNoStoreSaysWhy()
+        {
+            string folder = Ui.NewFolder();
+            string pst = Path.Combine(folder, "mail.pst");
+            File.WriteAllText(pst, "no mailbox");
+            var seen = Ui.Run(() =>
+            {
+                FrmMain form = new FrmMain();
+                form.Show();
+                form.Controls["txtPst"].Text = pst;
+                form.Controls["txtOutput"].Text = folder;
+                Ui.Click(form, "btnConvert");
+                Stopwatch clock = Stopwatch.StartNew();
+                while (!form.Controls["btnConvert"].Enabled && clock.Elapsed.TotalSeconds < 30)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                form.Close();
+            });
+
+            Assert.Single(seen);
+            Assert.StartsWith("CyvaRa PST TO MBOX: ", seen[0]);
+        }
+
+        [Fact]
         public void ConvertWithABlankFieldOnlySaysSo()
         {
             keyvar.report = "earlier";

@@ -76,6 +76,10 @@ namespace CalviLio
                 timer1.Stop();
                 txtReport.Text = keyvar.report;
                 btnConvert.Enabled = true;
+                if (worker.IsFaulted)
+                {
+                    MessageBox.Show(worker.Exception.InnerException.Message, "CyvaRa PST TO MBOX", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
