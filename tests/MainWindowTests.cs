@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -28,22 +29,23 @@ namespace CalviLio.Tests
             Assert.Equal(new[] { "Activation Request", "CyvaRa PST TO MBOX" }, seen);
         }
 
-        [Fact]
-        public void ConvertWritesTheChosenFoldersAndShowsTheReport()
+        /// <summary>
+        /// Fills in the main window as a user does, picks option, clicks Convert and waits until
+        /// Convert can be clicked again. Gives back the report box's text; seen, the message boxes.
+        /// </summary>
+        private static string Convert(string pst, string folder, string option, out List<string> seen)
         {
-            string folder = Ui.NewFolder();
-            string pst = Ui.MakePst(folder);
             string report = null;
-            Ui.Run(() =>
+            seen = Ui.Run(() =>
             {
                 FrmMain form = new FrmMain();
                 form.Show();
                 form.Controls["txtPst"].Text = pst;
                 form.Controls["txtOutput"].Text = folder;
-                ((RadioButton)form.Controls["rbExDeleted"]).PerformClick();
+                ((RadioButton)form.Controls[option]).PerformClick();
                 Ui.Click(form, "btnConvert");
                 Stopwatch clock = Stopwatch.StartNew();
-                while (form.Controls["txtReport"].Text == "" && clock.Elapsed.TotalSeconds < 30)
+                while (!form.Controls["btnConvert"].Enabled && clock.Elapsed.TotalSeconds < 30)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
@@ -51,6 +53,16 @@ namespace CalviLio.Tests
                 report = form.Controls["txtReport"].Text;
                 form.Close();
             });
+            return report;
+        }
+
+        [Fact]
+        public void ConvertWritesTheChosenFoldersAndShowsTheReport()
+        {
+            string folder = Ui.NewFolder();
+            string pst = Ui.MakePst(folder);
+            List<string> seen;
+            string report = Convert(pst, folder, "rbExDeleted", out seen);
 
             string top = Path.Combine(folder, "MailBox", "Top of Personal Folders");
             Assert.Equal(20, Ui.MessagesIn(Path.Combine(top, "Inbox", "Inbox.mbox")));
@@ -65,21 +77,8 @@ namespace CalviLio.Tests
             string folder = Ui.NewFolder();
             string pst = Path.Combine(folder, "mail.pst");
             File.WriteAllText(pst, "no mailbox");
-            var seen = Ui.Run(() =>
-            {
-                FrmMain form = new FrmMain();
-                form.Show();
-                form.Controls["txtPst"].Text = pst;
-                form.Controls["txtOutput"].Text = folder;
-                Ui.Click(form, "btnConvert");
-                Stopwatch clock = Stopwatch.StartNew();
-                while (!form.Controls["btnConvert"].Enabled && clock.Elapsed.TotalSeconds < 30)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                form.Close();
-            });
+            List<string> seen;
+            Convert(pst, folder, "rbAll", out seen);
 
             Assert.Single(seen);
             Assert.StartsWith("CyvaRa PST TO MBOX: ", seen[0]);
