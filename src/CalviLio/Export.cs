@@ -55,15 +55,15 @@ namespace CalviLio
         /// Adds up ContentCount for each direct subfolder, then recurses into Normal and Search
         /// subfolders. The root's own ContentCount is never added.
         /// </summary>
-        public static void getmailcount(FolderInfo folderinfo1)
+        public static void getmailcount(FolderInfo folderinfo)
         {
-            foreach (FolderInfo subfolder1 in folderinfo1.GetSubFolders())
+            foreach (FolderInfo subfolder in folderinfo.GetSubFolders())
             {
-                keyvar.total_mails += subfolder1.ContentCount;
+                keyvar.total_mails += subfolder.ContentCount;
             }
-            if (folderinfo1.HasSubFolders)
+            if (folderinfo.HasSubFolders)
             {
-                foreach (FolderInfo subfolder in folderinfo1.GetSubFolders(FolderKind.Normal | FolderKind.Search))
+                foreach (FolderInfo subfolder in folderinfo.GetSubFolders(FolderKind.Normal | FolderKind.Search))
                 {
                     getmailcount(subfolder);
                 }
