@@ -311,9 +311,8 @@ namespace CalviLio
         }
         public static void createCSV()
         {
-            string tempfolder = keyvar.csvpath;
             // Any existing report with this name in csvpath is overwritten by WriteAllText.
-            string filepath = tempfolder + "\\" + "CyvaRa Conversion Log.csv";
+            string filepath = keyvar.csvpath + "\\" + "CyvaRa Conversion Log.csv";
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.AppendLine("www.mailconverter.example");
             stringBuilder.AppendLine(string.Format("{0},{1}", DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString()));
@@ -322,7 +321,7 @@ namespace CalviLio
             stringBuilder.AppendLine(keyvar.sb.ToString());
 
 
-            System.IO.File.WriteAllText(filepath, stringBuilder.ToString());
+            File.WriteAllText(filepath, stringBuilder.ToString());
 
 
             MessageBox.Show("Report Saved at " + keyvar.csvpath, "CyvaRa PST TO MBOX", MessageBoxButtons.OK, MessageBoxIcon.Information);
