@@ -334,7 +334,7 @@ namespace CalviLio
         /// </summary>
         public static string convertsize(FileInfo fileinfo)
         {
-            double len = Convert.ToDouble(fileinfo.Length);
+            double len = fileinfo.Length;
             string size = "";
             double divider = 1048576;
             if (len < 1024)
