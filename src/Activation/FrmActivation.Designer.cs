@@ -33,7 +33,7 @@ namespace Activation
             this.BtnBuyNow.TabIndex = 0;
             this.BtnBuyNow.Text = "Buy Now";
             this.BtnBuyNow.UseVisualStyleBackColor = true;
-            this.BtnBuyNow.Click += new System.EventHandler(this.button1_Click);
+            this.BtnBuyNow.Click += new System.EventHandler(this.BtnBuyNow_Click);
             // 
             // BtnActLater
             // 
@@ -110,7 +110,7 @@ namespace Activation
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Activation Request";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FrmActivation_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -26,13 +26,13 @@ namespace Activation
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BtnBuyNow_Click(object sender, EventArgs e)
         {
             Process.Start("http://www.cyvara.example/");
             this.Close();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmActivation_Load(object sender, EventArgs e)
         {
         }
 
