@@ -136,8 +136,7 @@ namespace CalviLio
                 }
                 catch (Exception e)
                 {
-                    keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
-                    keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                    ReportFailure(filepath, e);
                 }
 
             }
@@ -178,8 +177,7 @@ namespace CalviLio
                     }
                     catch (Exception e)
                     {
-                        keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
-                        keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                        ReportFailure(filepath, e);
                     }
                 }
 
@@ -221,8 +219,7 @@ namespace CalviLio
                     }
                     catch (Exception e)
                     {
-                        keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
-                        keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
+                        ReportFailure(filepath, e);
                     }
                 }
 
@@ -268,6 +265,14 @@ namespace CalviLio
                 keyvar.data.Add(list);
                 keyvar.report = keyvar.report + "\t" + folderinfo.DisplayName + " : " + keyvar.mail_folder + Environment.NewLine;
             }
+        }
+        /// <summary>
+        /// Records a folder whose mbox file could not be written, in the report box and in the log.
+        /// </summary>
+        private static void ReportFailure(string filepath, Exception e)
+        {
+            keyvar.report = keyvar.report + "Failed " + filepath + " : " + e.Message + Environment.NewLine;
+            keyvar.data.Add(string.Format("{0},{1},{2}", "Failed", filepath, e.Message));
         }
         /// <summary>
         /// Splits on both slash kinds and drops segments that are empty or only spaces and dots, so
